@@ -8,26 +8,13 @@ using System.Text;
 
 using ZedGraph;
 using System.Drawing.Drawing2D;
-using IteEPCTS.Instr;
 
-using ITEPCTS;
 using System.Runtime.InteropServices;
 
 namespace PV5100
 {
-	public class PV5100Form : System.Windows.Forms.Form
+	public partial class PV5100Form : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.DataGridView grdStatisties;
-		private ZedGraph.ZedGraphControl zedScopeVolt;
-		private System.Int32 FiHardwareAddr;
-		private string FsDecimalPoint;
-		private ZedGraph.ZedGraphControl zedScopeRes;
-
-
-
-        [DllImport("kernel32.dll")]
-        private static extern uint GetTickCount();
-
         /// <summary>
         /// This busy-waits while pumping the message loop, so the UI stays responsive and reentrant
         /// events can fire during the wait. The unsigned subtraction gives the right elapsed time

@@ -758,6 +758,7 @@ namespace PV5100
                 }
 
                 //Mx+B V MValue
+                Array.Clear(mcResult, 0, mcResult.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CALC:SCAL:VOLT:GAIN?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();
@@ -770,6 +771,7 @@ namespace PV5100
                 }
 
                 //Mx+B V BValue
+                Array.Clear(mcResult, 0, mcResult.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CALC:SCAL:VOLT:OFFS?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();
@@ -782,6 +784,7 @@ namespace PV5100
                 }
 
                 //Mx+B R MValue
+                Array.Clear(mcResult, 0, mcResult.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CALC:SCAL:RES:GAIN?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();
@@ -794,6 +797,7 @@ namespace PV5100
                 }
 
                 //Mx+B R BValue
+                Array.Clear(mcResult, 0, mcResult.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CALC:SCAL:RES:OFFS?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();

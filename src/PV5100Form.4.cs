@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using PV5100.Properties;
 using System.Globalization;
 using System.IO;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Rendering;
 
 namespace PV5100
 {
@@ -733,6 +731,7 @@ namespace PV5100
                         case 0:
                             // dBuf is shared with the resistance part. If this query fails, the
                             // value read for resistance, or 0, decides the voltage scale.
+                            System.Array.Clear(cb, 0, cb.Length);
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG?", cb) == 1)
                             {
                                 sBuf = System.Text.Encoding.Default.GetString(cb, 0, 255).Trim(new char[1] { '\0' });

@@ -9,7 +9,6 @@ using IT9000InterfaceDll;
 using System.Drawing.Drawing2D;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors;
 using System.Runtime.InteropServices.ComTypes;
 

@@ -8,6 +8,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using IT9000InterfaceDll;
+using Bar = DevComponents.DotNetBar.Bar;
+using Label = System.Windows.Forms.Label;
 
 namespace PV5100 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZedGraph;
-using BrirobexTools;
 using PV5100;
 
 namespace PV5100
