@@ -575,6 +575,7 @@ namespace PV5100
         private void updateCommnuicationError()
         {
             MessageBox.Show(FlanguageList["CommunicationError"]);
+            FReadMeterDataThread = null;
             SetOnLineMode(false);
         }
 

@@ -108,10 +108,11 @@ namespace AxiPlotLibrary
             GraphPane.XAxis.Title.Text = "s";
             GraphPane.Y2Axis.IsVisible = true;
             FChannels = new[] { new Channel(this, "V", Color.Blue, false), new Channel(this, "R", Color.Red, true) };
-            MouseDown += delegate(object sender, MouseEventArgs e)
+            MouseDownEvent += delegate(ZedGraphControl sender, MouseEventArgs e)
             {
                 int button = e.Button == MouseButtons.Left ? 1 : e.Button == MouseButtons.Right ? 2 : 4;
                 if (OnMouseDown != null) OnMouseDown(this, new IiPlotXEvents_OnMouseDownEvent(button, e.X, e.Y));
+                return false;
             };
         }
 
@@ -164,10 +165,15 @@ namespace AxiPlotLibrary
             Zoom(2.0);
         }
 
+        /// <summary>Scales the span of every axis about its middle.</summary>
         private void Zoom(double fraction)
         {
-            RectangleF chart = GraphPane.Chart.Rect;
-            ZoomPane(GraphPane, fraction, new PointF(chart.X + chart.Width / 2, chart.Y + chart.Height / 2), true);
+            foreach (Axis axis in new Axis[] { GraphPane.XAxis, GraphPane.YAxis, GraphPane.Y2Axis })
+            {
+                double middle = (axis.Scale.Min + axis.Scale.Max) / 2, half = (axis.Scale.Max - axis.Scale.Min) * fraction / 2;
+                axis.Scale.Min = middle - half;
+                axis.Scale.Max = middle + half;
+            }
             Redraw();
         }
 
