@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using AxisAnalogLibrary;
 using DevComponents.Editors;
@@ -6,7 +5,7 @@ using Xunit;
 
 namespace PV5100.Tests
 {
-    /// <summary>The rules the jobs rest on: display bands, judgement labels, limit scaling, statistics rows.</summary>
+    /// <summary>The rules the jobs rest on: display bands, judgement labels, limit scaling.</summary>
     public class RuleTests
     {
         static void Show(Harness h, double r, double v, bool aWay)
@@ -91,26 +90,6 @@ namespace PV5100.Tests
                 range.SelectedIndex = 2;
                 high.Value = 12.5;
                 Assert.Equal("12500", Harness.Query("CALC:LIM:RES:REF?"));
-            }
-        }
-
-        [Fact]
-        public void StatisticsRowsTakeVoltageFromOddAndResistanceFromEvenFields()
-        {
-            using (Harness h = new Harness("2,1.5"))
-            {
-                h.GoOnline();
-                h.Click("btnTrig");
-                File.WriteAllText(Harness.Readings, "1,2.5\n");
-                h.Click("btnTrig");
-
-                DataGridViewRow volt = h.Get<DataGridView>("grdStatisties").Rows[0], res = h.Get<DataGridView>("grdStatisties").Rows[1];
-                Assert.Equal(new object[] { "2.00000V", "2.50000V", "0002", "1.50000V", "0001" },
-                    new[] { volt.Cells[0].Value, volt.Cells[5].Value, volt.Cells[6].Value, volt.Cells[7].Value, volt.Cells[8].Value });
-                Assert.Equal(new object[] { "1.5000Ω", "2.0000Ω", "0001", "1.0000Ω", "0002" },
-                    new[] { res.Cells[0].Value, res.Cells[5].Value, res.Cells[6].Value, res.Cells[7].Value, res.Cells[8].Value });
-                Assert.Equal("500.00mV", volt.Cells[1].Value);
-                Assert.Equal("0.7071Ω", res.Cells[2].Value);
             }
         }
 

@@ -170,23 +170,23 @@ namespace PV5100.Tests
         [Fact]
         public void TrigFillsStatisticsRecordsAndWaves()
         {
-            using (Harness h = new Harness("0.2,1.5"))
+            using (Harness h = new Harness("2,1.5"))
             {
                 h.GoOnline();
                 h.Click("btnTrig");
-                File.WriteAllText(Harness.Readings, "0.1,2.5\n");
+                File.WriteAllText(Harness.Readings, "1,2.5\n");
                 h.Click("btnTrig");
 
                 DataGridView records = h.Get<DataGridView>("grdExcel");
                 Assert.Equal(2, records.Rows.Count);
-                Assert.Equal("0002", records.Rows[1].Cells[0].Value);
-                Assert.Equal("2.50000V", records.Rows[1].Cells[1].Value);
-                Assert.Equal("100.00mΩ", records.Rows[1].Cells[2].Value);
-                Assert.Equal("PASS", records.Rows[1].Cells[3].Value);
-                DataGridView stats = h.Get<DataGridView>("grdStatisties");
-                Assert.Equal("2.00000V", stats.Rows[0].Cells[0].Value);
-                Assert.Equal("150.00mΩ", stats.Rows[1].Cells[0].Value);
-                Assert.Equal("2/2", stats.Rows[0].Cells[9].Value);
+                Assert.Equal(new object[] { "0002", "2.50000V", "1.0000Ω", "PASS" },
+                    new[] { records.Rows[1].Cells[0].Value, records.Rows[1].Cells[1].Value, records.Rows[1].Cells[2].Value, records.Rows[1].Cells[3].Value });
+                // The voltage row comes from the odd fields of the reply, the resistance row from the even ones.
+                DataGridViewRow volt = h.Get<DataGridView>("grdStatisties").Rows[0], res = h.Get<DataGridView>("grdStatisties").Rows[1];
+                Assert.Equal(new object[] { "2.00000V", "500.00mV", "2.50000V", "0002", "1.50000V", "0001", "2/2" },
+                    new[] { volt.Cells[0].Value, volt.Cells[1].Value, volt.Cells[5].Value, volt.Cells[6].Value, volt.Cells[7].Value, volt.Cells[8].Value, volt.Cells[9].Value });
+                Assert.Equal(new object[] { "1.5000Ω", "0.7071Ω", "2.0000Ω", "0001", "1.0000Ω", "0002" },
+                    new[] { res.Cells[0].Value, res.Cells[2].Value, res.Cells[5].Value, res.Cells[6].Value, res.Cells[7].Value, res.Cells[8].Value });
                 Assert.Equal(320, h.Get<ZedGraphControl>("zedScopeVolt").GraphPane.CurveList["Volt"].Points.Count);
                 Assert.Equal(320, h.Get<ZedGraphControl>("zedScopeRes").GraphPane.CurveList["Res"].Points.Count);
             }
