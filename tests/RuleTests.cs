@@ -30,6 +30,12 @@ namespace PV5100.Tests
                 Assert.Equal(new object[] { 500.0, 2, "mV", 250.0, 2, "mΩ" }, new object[] { volt.Value, volt.Precision, voltUnits.Text, res.Value, res.Precision, resUnits.Text });
                 Show(h, 0.25, 1, true);
                 Assert.Equal(new object[] { 1.0, 5, "V" }, new object[] { volt.Value, volt.Precision, voltUnits.Text });
+                // In auto range the meter's ranges decide.
+                IteVirtualLayerClass.IteDC_WriteCmd(1, "RES:RANG 0.003");
+                h.Get<ComboBox>("cbxVRange").SelectedIndex = 0;
+                h.Get<ComboBox>("cbxRRange").SelectedIndex = 0;
+                Show(h, 0.25, 2.5, true);
+                Assert.Equal(new object[] { 5, "V", 4, "mΩ" }, new object[] { volt.Precision, voltUnits.Text, res.Precision, resUnits.Text });
 
                 Show(h, 0.003, 6, false);
                 Assert.Equal(new object[] { 5, "V", 4, "mΩ" }, new object[] { volt.Precision, voltUnits.Text, res.Precision, resUnits.Text });
