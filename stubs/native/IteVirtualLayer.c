@@ -194,14 +194,19 @@ static int takeReading(void)
     return 1;
 }
 
+/* Volt or ohm in one count of the current range. */
+static double count(int voltage)
+{
+    return voltage ? voltCounts[rangeIndex(voltRanges, 3, voltRange)] : resCounts[rangeIndex(resRanges, 7, resRange)];
+}
+
 /* Upper and lower limits in volt or ohm, from the counts of the current range. */
 static void limits(int voltage, double *upper, double *lower)
 {
-    double count = voltage ? voltCounts[rangeIndex(voltRanges, 3, voltRange)] : resCounts[rangeIndex(resRanges, 7, resRange)];
     int refMode = voltage ? voltMode : resMode;
-    double ref = (voltage ? voltRef : resRef) * count, perc = voltage ? voltPerc : resPerc;
-    *upper = refMode ? ref * (1 + perc / 100) : (voltage ? voltUpp : resUpp) * count;
-    *lower = refMode ? ref * (1 - perc / 100) : (voltage ? voltLow : resLow) * count;
+    double ref = (voltage ? voltRef : resRef) * count(voltage), perc = voltage ? voltPerc : resPerc;
+    *upper = refMode ? ref * (1 + perc / 100) : (voltage ? voltUpp : resUpp) * count(voltage);
+    *lower = refMode ? ref * (1 - perc / 100) : (voltage ? voltLow : resLow) * count(voltage);
 }
 
 static const char *judge(int voltage, double value)
@@ -266,10 +271,7 @@ static statistics statisticsOf(int voltage)
     s.popDev = sqrt(squares / recordCount);
     s.sampleDev = recordCount > 1 ? sqrt(squares / (recordCount - 1)) : 0;
     if (limStat && s.sampleDev > 0) {
-        double upper = (voltage ? voltUpp : resUpp), lower = (voltage ? voltLow : resLow);
-        double count = voltage ? voltCounts[rangeIndex(voltRanges, 3, voltRange)] : resCounts[rangeIndex(resRanges, 7, resRange)];
-        upper *= count;
-        lower *= count;
+        double upper = (voltage ? voltUpp : resUpp) * count(voltage), lower = (voltage ? voltLow : resLow) * count(voltage);
         s.cp = (upper - lower) / (6 * s.sampleDev);
         s.cpk = fmin(upper - s.mean, s.mean - lower) / (3 * s.sampleDev);
     }
