@@ -287,10 +287,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            // Cleared only after the gate is released. If the block throws, this line is not
-            // reached and FbInitSet stays raised.
-            FbInitSet =false;
 		}
 
         //--------------------------------------------------
@@ -391,8 +389,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            FbInitSet =false;
 		}
 
         //--------------------------------------------------
@@ -636,8 +634,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            FbInitSet =false;
 		}
 
 		private void rdbVModeRef_Click(object sender, EventArgs e)
@@ -676,9 +674,7 @@ namespace PV5100
                     case 3:
                         this.edtHVV.DisplayFormat = "N3";
                         this.edtHVV.MaxValue = 999.999;
-                        // On the 300 V range the low edit maximum here is 999.999, although it
-                        // holds a percentage shown with 4 decimals.
-                        this.edtLVV.MaxValue = 999.999;
+                        this.edtLVV.MaxValue = 99.9999;
                         this.edtHVV.Value = FSetParamter.fVModeHRef / 1000d;
                         this.edtLVV.Value = FSetParamter.fVModeLRef;
                         this.edtLVV.DisplayFormat = "N4";
@@ -693,8 +689,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            FbInitSet =false;
 		}
         //--------------------------------------------------
 		//Resistance Value Mode設定
@@ -796,8 +792,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            FbInitSet =false;
 		}
 
 		private void rdbRModeRef_Click(object sender, EventArgs e)
@@ -891,8 +887,8 @@ namespace PV5100
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbInitSet =false;
             }
-            FbInitSet =false;
         }
 
     }

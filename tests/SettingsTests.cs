@@ -76,6 +76,13 @@ namespace PV5100.Tests
                 Assert.Equal("HL", Harness.Query("CALC:LIM:VOLT:MODE?"));
                 Assert.Equal(1.23456, h.Get<DoubleInput>("edtHVV").Value, 5);
                 Assert.Equal("V", h.Get<Label>("lblCompareLV").Text);
+
+                // A mode handler that throws (no captions for a language the file lacks) still
+                // lowers its guard, so a later range change reaches the meter.
+                h.Plugin.UpdateUILanguage("Klingon");
+                Assert.Throws<System.NullReferenceException>(() => h.Click("rdbVModeRef"));
+                h.Get<ComboBox>("cbxVRange").SelectedIndex = 3;
+                Assert.Equal("300", Harness.Query("VOLT:RANG?"));
             }
         }
 
