@@ -320,8 +320,9 @@ namespace PV5100
 					}		
 				}
 			}
-			catch
+			catch(Exception Err)
 			{	
+				MessageBox.Show(Err.Message);
 				return;
 			}
 			finally
@@ -405,8 +406,9 @@ namespace PV5100
 					}		
 				}
 			}
-			catch
+			catch(Exception Err)
 			{	
+				MessageBox.Show(Err.Message);
 				return;
 			}
 			finally
@@ -700,9 +702,8 @@ namespace PV5100
 		}
 
 		/// <summary>
-		/// This is false if either the clear command or the identity query reports 0. If an
-		/// exception is thrown, the error is shown but the result stays true, unless one of the
-		/// calls had already set it to false. The lock is always released.
+		/// This is false if either the clear command or the identity query reports 0, or if an
+		/// exception is thrown, whose error is shown. The lock is always released.
 		/// </summary>
 		private bool IsCommunicationSuccess()
 		{	
@@ -725,6 +726,7 @@ namespace PV5100
 			catch(Exception Err)
 			{
 				MessageBox.Show(Err.Message);
+				bSuccess=false;
 			}
 			finally
 			{

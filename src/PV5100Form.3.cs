@@ -24,7 +24,7 @@ namespace PV5100
             // Reads the display function, sampling speed and both range settings into the form. It
             // returns false on the first query that fails, which leaves every later control
             // unchanged. An exception raised while parsing is shown in a message box, and the
-            // method still returns true.
+            // method returns false.
             byte[] mcResult;
             string fsResult;
             double fVRangCurr, fRRangCurr;
@@ -241,6 +241,7 @@ namespace PV5100
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                return false;
             }
             finally
             {
