@@ -639,8 +639,6 @@ namespace PV5100
                         sa[11] = sa[11].Replace(".", FsDecimalPoint);
                         sa[14] = sa[14].Replace(".", FsDecimalPoint);
                         sa[15] = sa[15].Replace(".", FsDecimalPoint);
-                        // This writes the first statistics field into the live resistance reading.
-                        FMeterData.R = Convert.ToDouble(sa[0]);
                         grdStatisties.Rows[0].Cells[0].Value = GetVoltageStringFromBWay(Convert.ToDouble(sa[1]));
                         grdStatisties.Rows[0].Cells[1].Value = GetVoltageStringFromBWay(Convert.ToDouble(sa[3]));
                         grdStatisties.Rows[0].Cells[2].Value = GetVoltageStringFromBWay(Convert.ToDouble(sa[5]));

@@ -641,7 +641,7 @@ namespace PV5100
                 GlobalVariable.LockSession.Set();
             }
 			edtPulseTime.Enabled = false;
-			lblPulseTime.Enabled = true;
+			lblPulseTime.Enabled = false;
 		}
 
 		private void rdbPulse_Click(object sender, EventArgs e)
