@@ -462,23 +462,23 @@ namespace PV5100
 
 		private void popResume_Click(object sender, EventArgs e)
 		{
-			((iPlotLibrary.IiPlotToolBarX)pltDrawValue.get_ToolBar(0)).DoButtonClickResume();
+			pltDrawValue.get_ToolBar(0).DoButtonClickResume();
 		}
 
 		private void popZoomOut_Click(object sender, EventArgs e)
 		{
-			((iPlotLibrary.IiPlotToolBarX)pltDrawValue.get_ToolBar(0)).DoButtonClickZoomOut();
+			pltDrawValue.get_ToolBar(0).DoButtonClickZoomOut();
 		}
 
 		private void popZoomIn_Click(object sender, EventArgs e)
 		{
-			((iPlotLibrary.IiPlotToolBarX)pltDrawValue.get_ToolBar(0)).DoButtonClickZoomIn();
+			pltDrawValue.get_ToolBar(0).DoButtonClickZoomIn();
 		}
 
 		private void popPartialZoom_Click(object sender, EventArgs e)
 		{
 			popPartialZoom.Checked = !popPartialZoom.Checked;
-			((iPlotLibrary.IiPlotToolBarX)pltDrawValue.get_ToolBar(0)).DoButtonClickZoomBox();
+			pltDrawValue.get_ToolBar(0).DoButtonClickZoomBox();
 		}
 
         private void pltDrawValue_OnMouseDown(object sender, AxiPlotLibrary.IiPlotXEvents_OnMouseDownEvent e)

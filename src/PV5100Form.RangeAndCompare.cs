@@ -44,13 +44,13 @@ namespace PV5100
             // readings do not share a time axis with earlier data. Both Y axes go back to 0 to 1
             // and the toolbar resumes plotting.
             this.pltDrawValue.ClearAllData();
-            ((iPlotLibrary.IiPlotChannelX)this.pltDrawValue.get_Channel(0)).ResetElapsedStartTime();
-            ((iPlotLibrary.IiPlotChannelX)this.pltDrawValue.get_Channel(1)).ResetElapsedStartTime();
-            ((iPlotLibrary.IiPlotAxisX)this.pltDrawValue.get_YAxis(0)).Min = 0;
-            ((iPlotLibrary.IiPlotAxisX)this.pltDrawValue.get_YAxis(0)).Span =1;
-            ((iPlotLibrary.IiPlotAxisX)this.pltDrawValue.get_YAxis(1)).Min = 0;
-            ((iPlotLibrary.IiPlotAxisX)this.pltDrawValue.get_YAxis(1)).Span =1;
-            ((iPlotLibrary.IiPlotToolBarX)this.pltDrawValue.get_ToolBar(0)).DoButtonClickResume();
+            this.pltDrawValue.get_Channel(0).ResetElapsedStartTime();
+            this.pltDrawValue.get_Channel(1).ResetElapsedStartTime();
+            this.pltDrawValue.get_YAxis(0).Min = 0;
+            this.pltDrawValue.get_YAxis(0).Span =1;
+            this.pltDrawValue.get_YAxis(1).Min = 0;
+            this.pltDrawValue.get_YAxis(1).Span =1;
+            this.pltDrawValue.get_ToolBar(0).DoButtonClickResume();
             // Both readouts, their units and both warning labels are shown, since this mode
             // reports voltage and resistance together.
             this.edtMeasureV.Visible = true;

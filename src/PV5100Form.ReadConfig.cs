@@ -429,15 +429,15 @@ namespace PV5100
                             edtLVV.MaxValue = 9.99999;
                             // MaxValue is assigned before Value so that the new value is not
                             // checked against the maximum left over from the previous range.
-                            edtHVV.Value = (double)FSetParamter.fVModeHV / 100000;
-                            edtLVV.Value = (double)FSetParamter.fVModeLV / 100000;
+                            edtHVV.Value = FSetParamter.fVModeHV / 100000;
+                            edtLVV.Value = FSetParamter.fVModeLV / 100000;
                             edtLVV.DisplayFormat = "N5";
                         }
                         else
                         {
-                            edtHVV.Value = (double)FSetParamter.fVModeHRef / 100000;
+                            edtHVV.Value = FSetParamter.fVModeHRef / 100000;
                             edtLVV.MaxValue = 99.9999;
-                            edtLVV.Value = (double)FSetParamter.fVModeLRef;
+                            edtLVV.Value = FSetParamter.fVModeLRef;
                             edtLVV.DisplayFormat = "N4";
                         }
                         break;
@@ -447,14 +447,14 @@ namespace PV5100
                         edtLVV.MaxValue = 99.9999;
                         if (rdbVModeHL.Checked)
                         {
-                            edtHVV.Value = (double)FSetParamter.fVModeHV / 10000;
-                            edtLVV.Value = (double)FSetParamter.fVModeLV / 10000;
+                            edtHVV.Value = FSetParamter.fVModeHV / 10000;
+                            edtLVV.Value = FSetParamter.fVModeLV / 10000;
                             edtLVV.DisplayFormat = "N4";
                         }
                         else
                         {
-                            edtHVV.Value = (double)FSetParamter.fVModeHRef / 10000;
-                            edtLVV.Value = (double)FSetParamter.fVModeLRef;
+                            edtHVV.Value = FSetParamter.fVModeHRef / 10000;
+                            edtLVV.Value = FSetParamter.fVModeLRef;
                             edtLVV.DisplayFormat = "N4";
                         }
                         break;
@@ -464,15 +464,15 @@ namespace PV5100
                         if (rdbVModeHL.Checked)
                         {
                             edtLVV.MaxValue = 999.999;
-                            edtHVV.Value = (double)FSetParamter.fVModeHV / 1000;
-                            edtLVV.Value = (double)FSetParamter.fVModeLV / 1000;
+                            edtHVV.Value = FSetParamter.fVModeHV / 1000;
+                            edtLVV.Value = FSetParamter.fVModeLV / 1000;
                             edtLVV.DisplayFormat = "N3";
                         }
                         else
                         {
                             edtLVV.MaxValue = 99.9999;
-                            edtHVV.Value = (double)FSetParamter.fVModeHRef / 1000;
-                            edtLVV.Value = (double)FSetParamter.fVModeLRef;
+                            edtHVV.Value = FSetParamter.fVModeHRef / 1000;
+                            edtLVV.Value = FSetParamter.fVModeLRef;
                             edtLVV.DisplayFormat = "N4";
                         }
                         break;
@@ -573,15 +573,15 @@ namespace PV5100
                         if (rdbRModeHL.Checked)
                         {
                             edtLRR.MaxValue = 9.9999;
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 10000;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 10000;
+                            edtHRR.Value = FSetParamter.fRModeHR / 10000;
+                            edtLRR.Value = FSetParamter.fRModeLR / 10000;
                             lblCompareLR.Text = "mΩ";
                         }
                         else
                         {
                             edtLRR.MaxValue = 99.9999;
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 10000;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 10000;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                         }
                         edtLRR.DisplayFormat = "N4";
                         lblCompareHR.Text = "mΩ";
@@ -593,16 +593,16 @@ namespace PV5100
                         if (rdbRModeHL.Checked)
                         {
                             edtLRR.MaxValue = 99.999;
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 1000;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 1000;
+                            edtHRR.Value = FSetParamter.fRModeHR / 1000;
+                            edtLRR.Value = FSetParamter.fRModeLR / 1000;
                             edtLRR.DisplayFormat = "N3";
                             lblCompareLR.Text = "mΩ";
                         }
                         else
                         {
                             edtLRR.MaxValue = 99.9999;
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 1000;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 1000;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
@@ -612,17 +612,17 @@ namespace PV5100
                         lblCompareHR.Text = "mΩ";
                         if (rdbRModeHL.Checked)
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 100;
+                            edtHRR.Value = FSetParamter.fRModeHR / 100;
                             edtLRR.MaxValue = 999.99;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 100;
+                            edtLRR.Value = FSetParamter.fRModeLR / 100;
                             edtLRR.DisplayFormat = "N2";
                             lblCompareLR.Text = "mΩ";
                         }
                         else
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 100;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 100;
                             edtLRR.MaxValue = 99.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
@@ -632,17 +632,17 @@ namespace PV5100
                         edtHRR.MaxValue = 9.9999;
                         if (rdbRModeHL.Checked)
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 10000;
+                            edtHRR.Value = FSetParamter.fRModeHR / 10000;
                             edtLRR.MaxValue = 9.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 10000;
+                            edtLRR.Value = FSetParamter.fRModeLR / 10000;
                             edtLRR.DisplayFormat = "N4";
                             lblCompareLR.Text = "Ω";
                         }
                         else
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 10000;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 10000;
                             edtLRR.MaxValue = 99.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
@@ -652,17 +652,17 @@ namespace PV5100
                         edtHRR.MaxValue = 99.999;
                         if (rdbRModeHL.Checked)
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 1000;
+                            edtHRR.Value = FSetParamter.fRModeHR / 1000;
                             edtLRR.MaxValue = 99.999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 1000;
+                            edtLRR.Value = FSetParamter.fRModeLR / 1000;
                             edtLRR.DisplayFormat = "N3";
                             lblCompareLR.Text = "Ω";
                         }
                         else
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 1000;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 1000;
                             edtLRR.MaxValue = 99.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
@@ -672,17 +672,17 @@ namespace PV5100
                         edtHRR.MaxValue = 999.99;
                         if (rdbRModeHL.Checked)
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 100;
+                            edtHRR.Value = FSetParamter.fRModeHR / 100;
                             edtLRR.MaxValue = 999.99;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 100;
+                            edtLRR.Value = FSetParamter.fRModeLR / 100;
                             edtLRR.DisplayFormat = "N2";
                             lblCompareLR.Text = "Ω";
                         }
                         else
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 100;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 100;
                             edtLRR.MaxValue = 99.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
@@ -692,17 +692,17 @@ namespace PV5100
                         edtHRR.MaxValue = 9999.9;
                         if (rdbRModeHL.Checked)
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHR / 10;
+                            edtHRR.Value = FSetParamter.fRModeHR / 10;
                             edtLRR.MaxValue = 9999.9;
-                            edtLRR.Value = (double)FSetParamter.fRModeLR / 10;
+                            edtLRR.Value = FSetParamter.fRModeLR / 10;
                             edtLRR.DisplayFormat = "N1";
                             lblCompareLR.Text = "Ω";
                         }
                         else
                         {
-                            edtHRR.Value = (double)FSetParamter.fRModeHRef / 10;
+                            edtHRR.Value = FSetParamter.fRModeHRef / 10;
                             edtLRR.MaxValue = 99.9999;
-                            edtLRR.Value = (double)FSetParamter.fRModeLRef;
+                            edtLRR.Value = FSetParamter.fRModeLRef;
                             edtLRR.DisplayFormat = "N4";
                         }
                         break;
