@@ -282,8 +282,6 @@ namespace PV5100
             // This counter is shared by all three queries and is reset only when FETC? succeeds.
             // The loop ends on the fourth failure in a row.
             int iErrorCount = 0;
-            UpdateMeterValue umv;
-            UpdateCommnuicationError uce;
 
             while (true)
             {
@@ -414,8 +412,7 @@ namespace PV5100
                     // form are swallowed here.
                     if (this.InvokeRequired)
                     {
-                        umv = new UpdateMeterValue(updateMeterValue);
-                        this.Invoke(umv);
+                        this.Invoke(new UpdateMeterValue(updateMeterValue));
                     }
                 }
                 catch
@@ -428,8 +425,7 @@ namespace PV5100
             {
                 if (this.InvokeRequired)
                 {
-                    uce = new UpdateCommnuicationError(updateCommnuicationError);
-                    this.Invoke(uce);//通讯异常直接关闭窗体
+                    this.Invoke(new UpdateCommnuicationError(updateCommnuicationError));//通讯异常直接关闭窗体
                 }
             }
         }
@@ -743,11 +739,9 @@ namespace PV5100
             {
                 if (rdbOtherSetupTrigDelayOn.Checked)
                 {
-                    double db = edtTrigDelay.Value;
                     // The delay is in seconds and is turned into milliseconds. For example, 0.25 s
                     // gives Sleep(250).
-                    int iDealy = (int)(db * 1000);
-                    Thread.Sleep(iDealy);
+                    Thread.Sleep((int)(edtTrigDelay.Value * 1000));
                 }
                 ReadStatisticsData();
                 ReadExcelData();
@@ -798,8 +792,7 @@ namespace PV5100
                 }
                 else if (tabMain.SelectedIndex == 1)
                 {
-                    int index = tabMainStatisties.SelectedIndex;
-                    switch (index)
+                    switch (tabMainStatisties.SelectedIndex)
                     {
                         case 0:
                             IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "DISP:STAT:STAT");

@@ -73,8 +73,7 @@ namespace PV5100
                 GlobalVariable.LockSession.WaitOne();
                 // The item text is sent verbatim as the rate argument, so the combo items must be
                 // strings the instrument accepts for SAMP:RATE.
-                String LsTemp = this.cbxMSpeed.Items[this.cbxMSpeed.SelectedIndex].ToString();
-                IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SAMP:RATE " + LsTemp);
+                IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SAMP:RATE " + this.cbxMSpeed.Items[this.cbxMSpeed.SelectedIndex].ToString());
                 System.Threading.Thread.Sleep(50);
             }
             catch

@@ -139,8 +139,6 @@ namespace PV5100
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();
-                    fVRangCurr = 0;
-
                     fsResult = fsResult.Replace(".", FsDecimalPoint);
                     // A reply that is not a number throws a FormatException here, and the outer
                     // catch handles it.
@@ -192,8 +190,6 @@ namespace PV5100
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:RANG?", mcResult) == 1)
                 {
                     fsResult = System.Text.Encoding.Default.GetString(mcResult, 0, 255).Trim(new char[] { '\0' }).Trim().ToLower();
-                    fRRangCurr = 0;
-
                     fsResult = fsResult.Replace(".", FsDecimalPoint);
                     fRRangCurr = Convert.ToDouble(fsResult);
 
@@ -418,8 +414,7 @@ namespace PV5100
                 // decimal places. On range 1 the divisor is 100000 and the format is N5, so a
                 // stored 123456 shows as 1.23456. In reference mode the percentage is used as
                 // stored, with format N4 and a maximum of 99.9999.
-                int nVRange = cbxVRange.SelectedIndex;
-                switch (nVRange)
+                switch (cbxVRange.SelectedIndex)
                 {
                     case 1:
                         edtHVV.DisplayFormat = "N5";

@@ -276,7 +276,6 @@ namespace PV5100
                 using (StreamWriter sw = new StreamWriter(filename, false, Encoding.Default))
                 {
                     StringBuilder sb = new StringBuilder();
-                    sb.Clear();
                     for (int j = iCols; j < dv.ColumnCount; j++)
                     {
                         if (j == dv.ColumnCount - 1)
@@ -405,8 +404,7 @@ namespace PV5100
             // The first character of the locale string read here becomes the CSV field separator,
             // so the returned string must not be empty.
             GetLocaleInfo(2048, 12, sb, 255);
-            string s = sb.ToString();
-            FsCSV = s[0];
+            FsCSV = sb.ToString()[0];
         }
 
         public void UpdateUILanguage(string sLanguage)
