@@ -669,22 +669,22 @@ namespace PV5100
 				System.Xml.Linq.XDocument doc = System.Xml.Linq.XDocument.Load(sXmlName);
 				System.Xml.Linq.XElement root = doc.Element("Root");
 
-				System.Xml.Linq.XElement PV5100 = root.Element("IT5100");
+				System.Xml.Linq.XElement it5100 = root.Element("IT5100");
 				
-				IEnumerable<System.Xml.Linq.XNode> node1 = PV5100.Descendants("Language");
-				foreach (System.Xml.Linq.XNode item1 in node1)
+				IEnumerable<System.Xml.Linq.XNode> languages = it5100.Descendants("Language");
+				foreach (System.Xml.Linq.XNode language in languages)
 				{
-					if (item1 is System.Xml.Linq.XElement)
+					if (language is System.Xml.Linq.XElement)
 					{							
-						if (((System.Xml.Linq.XElement)item1).Attribute("Name").Value == sLanguage)
+						if (((System.Xml.Linq.XElement)language).Attribute("Name").Value == sLanguage)
 						{
-							IEnumerable<System.Xml.Linq.XNode> node2 = ((System.Xml.Linq.XElement)item1).Descendants("Label");
+							IEnumerable<System.Xml.Linq.XNode> labels = ((System.Xml.Linq.XElement)language).Descendants("Label");
 
-							foreach (System.Xml.Linq.XNode item2 in node2)
+							foreach (System.Xml.Linq.XNode label in labels)
 							{
-								if (item2 is System.Xml.Linq.XElement)
+								if (label is System.Xml.Linq.XElement)
 								{
-									dictionary.Add(((System.Xml.Linq.XElement)item2).Attribute("Name").Value.ToString(), ((System.Xml.Linq.XElement)item2).Attribute("Title").Value.ToString());
+									dictionary.Add(((System.Xml.Linq.XElement)label).Attribute("Name").Value, ((System.Xml.Linq.XElement)label).Attribute("Title").Value);
 								}
 							}
 

@@ -331,7 +331,7 @@ namespace PV5100 {
         //関連情報
         [DllImport("kernel32.dll")]
         //この関数はPC上で使われている言語を得るのに使用する。
-        private static extern int GetLocaleInfo(int d, int s, StringBuilder k, int dd);
+        private static extern int GetLocaleInfo(int Locale, int LCType, StringBuilder lpLCData, int cchData);
         /// <summary>
         /// Standard designer dispose pattern: the component container is released only on an
         /// explicit Dispose, never from the finalizer path, and base.Dispose must run last so the
