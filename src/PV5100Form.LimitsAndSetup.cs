@@ -734,11 +734,9 @@ namespace PV5100
 
     public static class IteVirtualLayerClass
     {
-        [System.Runtime.InteropServices.DllImport(@"..\IteVirtualLayer.dll", EntryPoint = "IteDC_WriteCmd", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = false, ExactSpelling = false)]
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
+        [System.Runtime.InteropServices.DllImport(@"..\IteVirtualLayer.dll", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
         public static extern int IteDC_WriteCmd(int address, string scmd);
-        [System.Runtime.InteropServices.DllImport(@"..\IteVirtualLayer.dll", EntryPoint = "IteDC_ReadCmd", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = false, ExactSpelling = false)]
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
+        [System.Runtime.InteropServices.DllImport(@"..\IteVirtualLayer.dll", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
         public static extern int IteDC_ReadCmd(int address, string scmd, byte[] reChar);
     }
 }
