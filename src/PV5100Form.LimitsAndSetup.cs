@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZedGraph;
-using PV5100;
 
 namespace PV5100
 {

@@ -1,16 +1,7 @@
-using Microsoft.Win32;
 using System;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using IT9000InterfaceDll;
-using System.Drawing.Drawing2D;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.Editors;
-using System.Runtime.InteropServices.ComTypes;
 
 namespace PV5100
 {

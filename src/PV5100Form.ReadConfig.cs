@@ -1,13 +1,5 @@
 using System;
-using System.Text;
 using System.Windows.Forms;
-using DevComponents.Editors;
-using DevComponents.DotNetBar;
-
-using iPlotLibrary;
-using System.Media;
-using PV5100;
-using System.Drawing.Imaging;
 
 namespace PV5100
 {

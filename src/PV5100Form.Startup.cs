@@ -1,12 +1,8 @@
 using System;
-using System.Data;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using System.Threading;
 using System.Globalization;
 using System.IO;
-using DevComponents.DotNetBar;
 
 namespace PV5100
 {

@@ -1,15 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data;
 using System.Drawing;
 using System.Text;
 
 using ZedGraph;
-using System.Drawing.Drawing2D;
-
-using System.Runtime.InteropServices;
 
 namespace PV5100
 {

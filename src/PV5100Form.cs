@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using System.Drawing.Imaging;
 using ZedGraph;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using IT9000InterfaceDll;
 using Bar = DevComponents.DotNetBar.Bar;
 using Label = System.Windows.Forms.Label;
 
