@@ -254,8 +254,7 @@ namespace PV5100
 				if(IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr,"WAVE:GAUSS:VOLT:COOR?",readBuffer)==1)
 				{	
 					string rData=Encoding.Default.GetString(readBuffer, 0, 4096);
-					string tmpStr=rData.Trim('\0');
-					string[]tmpArray=tmpStr.Split(';');
+					string[]tmpArray=rData.Trim('\0').Split(';');
 					if(tmpArray.Length==281)
 					{
 						// The array is 320 points wide, which matches the X arrow length of 320
@@ -347,8 +346,7 @@ namespace PV5100
 				if(IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr,"WAVE:GAUSS:RES:COOR?",readBuffer)==1)
 				{	
 					string rData=Encoding.Default.GetString(readBuffer, 0, 4096);
-					string tmpStr=rData.Trim('\0');
-					string[]tmpArray=tmpStr.Split(';');
+					string[]tmpArray=rData.Trim('\0').Split(';');
 					if(tmpArray.Length==281)
 					{
 						double[]dataArray=new double[320];
